@@ -416,29 +416,4 @@ namespace ValbeNor
             }
         } /// End FormJoinTables_FormClosing
     } /// End class form Join Tables
-
-    /// <summary>
-    /// Set extra information to each tree node
-    /// </summary>
-    public class TreeNodeExtraInfo {
-        private string findColumnName;      // The original column name in the data table
-        private string findColumnType;      // The column type from the data table (Text, Number, Date)
-        /// <summary>
-        /// The value is compared against the string "Key" when picking the join column; "MatchKey"
-        /// marks a column to match. Null means an ordinary output column.
-        /// </summary>
-        private string findKeyColumn;       // Null = Normal columns, Key = Key column, MatchKey = Match this column
-        public string ColumnName {
-            set { findColumnName = value; }
-            get { return findColumnName; }
-        }
-        public string ColumnType {
-            set { findColumnType = value; }
-            get { return findColumnType; }
-        }
-        public string Key {
-            set { findKeyColumn = value; }
-            get { return findKeyColumn; }
-        }
-    } /// End class TreeNodeExtraInfo
 } /// End name space
