@@ -638,65 +638,65 @@ namespace ValbeNor
                 // The ranges are released first, then the sheet, then the Sheets collection, then
                 // the workbook, then Workbooks. Null checks cover the objects that a branch or an
                 // early exception never created.
-                if (rngFullPathFileNameColumn != null)
+                if (rngFullPathFileNameColumn != null && Marshal.IsComObject(rngFullPathFileNameColumn))
                     Marshal.ReleaseComObject(rngFullPathFileNameColumn);
-                if (rngFullPathDirectoryNameColumn != null)
+                if (rngFullPathDirectoryNameColumn != null && Marshal.IsComObject(rngFullPathDirectoryNameColumn))
                     Marshal.ReleaseComObject(rngFullPathDirectoryNameColumn);
-                if (rngParentDirectoryNameColumn != null)
+                if (rngParentDirectoryNameColumn != null && Marshal.IsComObject(rngParentDirectoryNameColumn))
                     Marshal.ReleaseComObject(rngParentDirectoryNameColumn);
-                if (rngFileNameColumn != null)
+                if (rngFileNameColumn != null && Marshal.IsComObject(rngFileNameColumn))
                     Marshal.ReleaseComObject(rngFileNameColumn);
-                if (rngLinkColumn != null)
+                if (rngLinkColumn != null && Marshal.IsComObject(rngLinkColumn))
                     Marshal.ReleaseComObject(rngLinkColumn);
-                if (rngFileExtensionColumn != null)
+                if (rngFileExtensionColumn != null && Marshal.IsComObject(rngFileExtensionColumn))
                     Marshal.ReleaseComObject(rngFileExtensionColumn);
-                if (rngFileSizeInBytesColumn != null)
+                if (rngFileSizeInBytesColumn != null && Marshal.IsComObject(rngFileSizeInBytesColumn))
                     Marshal.ReleaseComObject(rngFileSizeInBytesColumn);
-                if (rngFileCreationTimeColumn != null)
+                if (rngFileCreationTimeColumn != null && Marshal.IsComObject(rngFileCreationTimeColumn))
                     Marshal.ReleaseComObject(rngFileCreationTimeColumn);
-                if (rngFileLastAccessTimeColumn != null)
+                if (rngFileLastAccessTimeColumn != null && Marshal.IsComObject(rngFileLastAccessTimeColumn))
                     Marshal.ReleaseComObject(rngFileLastAccessTimeColumn);
-                if (rngFileLastWriteTimeColumn != null)
+                if (rngFileLastWriteTimeColumn != null && Marshal.IsComObject(rngFileLastWriteTimeColumn))
                     Marshal.ReleaseComObject(rngFileLastWriteTimeColumn);
-                if (rngFileIsReadOnlyColumn != null)
+                if (rngFileIsReadOnlyColumn != null && Marshal.IsComObject(rngFileIsReadOnlyColumn))
                     Marshal.ReleaseComObject(rngFileIsReadOnlyColumn);
 
-                if (rngFullPathFileName != null)
+                if (rngFullPathFileName != null && Marshal.IsComObject(rngFullPathFileName))
                     Marshal.ReleaseComObject(rngFullPathFileName);
-                if (rngFullPathDirectoryName != null)
+                if (rngFullPathDirectoryName != null && Marshal.IsComObject(rngFullPathDirectoryName))
                     Marshal.ReleaseComObject(rngFullPathDirectoryName);
-                if (rngParentDirectoryName != null)
+                if (rngParentDirectoryName != null && Marshal.IsComObject(rngParentDirectoryName))
                     Marshal.ReleaseComObject(rngParentDirectoryName);
-                if (rngFileName != null)
+                if (rngFileName != null && Marshal.IsComObject(rngFileName))
                     Marshal.ReleaseComObject(rngFileName);
-                if (rngLink != null)
+                if (rngLink != null && Marshal.IsComObject(rngLink))
                     Marshal.ReleaseComObject(rngLink);
-                if (rngFileExtension != null)
+                if (rngFileExtension != null && Marshal.IsComObject(rngFileExtension))
                     Marshal.ReleaseComObject(rngFileExtension);
-                if (rngFileSizeInBytes != null)
+                if (rngFileSizeInBytes != null && Marshal.IsComObject(rngFileSizeInBytes))
                     Marshal.ReleaseComObject(rngFileSizeInBytes);
-                if (rngFileCreationTime != null)
+                if (rngFileCreationTime != null && Marshal.IsComObject(rngFileCreationTime))
                     Marshal.ReleaseComObject(rngFileCreationTime);
-                if (rngFileLastAccessTime != null)
+                if (rngFileLastAccessTime != null && Marshal.IsComObject(rngFileLastAccessTime))
                     Marshal.ReleaseComObject(rngFileLastAccessTime);
-                if (rngFileLastWriteTime != null)
+                if (rngFileLastWriteTime != null && Marshal.IsComObject(rngFileLastWriteTime))
                     Marshal.ReleaseComObject(rngFileLastWriteTime);
-                if (rngFileIsReadOnly != null)
+                if (rngFileIsReadOnly != null && Marshal.IsComObject(rngFileIsReadOnly))
                     Marshal.ReleaseComObject(rngFileIsReadOnly);
 
-                if (rngUsedRows != null)
+                if (rngUsedRows != null && Marshal.IsComObject(rngUsedRows))
                     Marshal.ReleaseComObject(rngUsedRows);
 
-                if (rngFullFormula != null)
+                if (rngFullFormula != null && Marshal.IsComObject(rngFullFormula))
                     Marshal.ReleaseComObject(rngFullFormula);
 
-                if (sheetWorksheet != null)
+                if (sheetWorksheet != null && Marshal.IsComObject(sheetWorksheet))
                     Marshal.ReleaseComObject(sheetWorksheet);
-                if (sheetsSheets != null)
+                if (sheetsSheets != null && Marshal.IsComObject(sheetsSheets))
                     Marshal.ReleaseComObject(sheetsSheets);
-                if (wbWorkbook != null)
+                if (wbWorkbook != null && Marshal.IsComObject(wbWorkbook))
                     Marshal.ReleaseComObject(wbWorkbook);
-                if (wbsWorkbooks != null)
+                if (wbsWorkbooks != null && Marshal.IsComObject(wbsWorkbooks))
                     Marshal.ReleaseComObject(wbsWorkbooks);
             }
         }

@@ -359,7 +359,7 @@ namespace ValbeNor
                     showProcessDone = true;
 
                     // Only the last column range assigned in the loop is released here.
-                    if (rangeColumn != null)
+                    if (rangeColumn != null && System.Runtime.InteropServices.Marshal.IsComObject(rangeColumn))
                     {
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(rangeColumn);
                     }

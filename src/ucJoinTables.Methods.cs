@@ -162,22 +162,22 @@ namespace ValbeNor
             // Datasheet
             // *********
 
-            if (rangeDatasheetRows != null)
+            if (rangeDatasheetRows != null && Marshal.IsComObject(rangeDatasheetRows))
             {
                 Marshal.ReleaseComObject(rangeDatasheetRows);
             }
 
-            if (rangeHeadersColumns != null)
+            if (rangeHeadersColumns != null && Marshal.IsComObject(rangeHeadersColumns))
             {
                 Marshal.ReleaseComObject(rangeHeadersColumns);
             }
 
-            if (rangeHeaders != null)
+            if (rangeHeaders != null && Marshal.IsComObject(rangeHeaders))
             {
                 Marshal.ReleaseComObject(rangeHeaders);
             }
 
-            if (rangeDatasheet != null)
+            if (rangeDatasheet != null && Marshal.IsComObject(rangeDatasheet))
             {
                 Marshal.ReleaseComObject(rangeDatasheet);
             }
@@ -193,19 +193,19 @@ namespace ValbeNor
         /// </summary>
         private void ReleaseComObjects()
         {
-            if (listObjectLeftTable != null)
+            if (listObjectLeftTable != null && Marshal.IsComObject(listObjectLeftTable))
             {
                 Marshal.ReleaseComObject(listObjectLeftTable);
             }
 
-            if (listObjectRightTable != null)
+            if (listObjectRightTable != null && Marshal.IsComObject(listObjectRightTable))
             {
                 Marshal.ReleaseComObject(listObjectRightTable);
             }
 
             for (int i = 0; i < listOfListObject.Count; i++)
             {
-                if (listOfListObject[i] != null)
+                if (listOfListObject[i] != null && Marshal.IsComObject(listOfListObject[i]))
                 {
                     Marshal.ReleaseComObject(listOfListObject[i]);
                 }
@@ -213,7 +213,7 @@ namespace ValbeNor
 
             for (int i = 0; i < listOfListObjects.Count; i++)
             {
-                if (listOfListObjects[i] != null)
+                if (listOfListObjects[i] != null && Marshal.IsComObject(listOfListObjects[i]))
                 {
                     Marshal.ReleaseComObject(listOfListObjects[i]);
                 }
@@ -221,43 +221,43 @@ namespace ValbeNor
 
             for (int i = 0; i < listOfWorksheet.Count; i++)
             {
-                if (listOfWorksheet[i] != null)
+                if (listOfWorksheet[i] != null && Marshal.IsComObject(listOfWorksheet[i]))
                 {
                     Marshal.ReleaseComObject(listOfWorksheet[i]);
                 }
             }
 
-            if (c1 != null)
+            if (c1 != null && Marshal.IsComObject(c1))
             {
                 Marshal.ReleaseComObject(c1);
             }
 
-            if (c2 != null)
+            if (c2 != null && Marshal.IsComObject(c2))
             {
                 Marshal.ReleaseComObject(c2);
             }
 
-            if (rangeExport != null)
+            if (rangeExport != null && Marshal.IsComObject(rangeExport))
             {
                 Marshal.ReleaseComObject(rangeExport);
             }
 
-            if (resultWorkSheet != null)
+            if (resultWorkSheet != null && Marshal.IsComObject(resultWorkSheet))
             {
                 Marshal.ReleaseComObject(resultWorkSheet);
             }
 
-            if (sheets != null)
+            if (sheets != null && Marshal.IsComObject(sheets))
             {
                 Marshal.ReleaseComObject(sheets);
             }
 
-            if (activeWorkbook != null)
+            if (activeWorkbook != null && Marshal.IsComObject(activeWorkbook))
             {
                 Marshal.ReleaseComObject(activeWorkbook);
             }
 
-            if (workbooks != null)
+            if (workbooks != null && Marshal.IsComObject(workbooks))
             {
                 Marshal.ReleaseComObject(workbooks);
             }
@@ -372,7 +372,7 @@ namespace ValbeNor
                     int iRows = rangeDatasheet.Rows.Count;
                     labelLeftTableNrOfRows.Text = iRows.ToString() + " rows";
 
-                    if (rangeDatasheet != null)
+                    if (rangeDatasheet != null && Marshal.IsComObject(rangeDatasheet))
                     {
                         Marshal.ReleaseComObject(rangeDatasheet);
                     }
@@ -448,7 +448,7 @@ namespace ValbeNor
                     int iRows = rangeDatasheet.Rows.Count;
                     labelRightTableNrOfRows.Text = iRows.ToString() + " rows";
 
-                    if (rangeDatasheet != null)
+                    if (rangeDatasheet != null && Marshal.IsComObject(rangeDatasheet))
                     {
                         Marshal.ReleaseComObject(rangeDatasheet);
                     }
@@ -532,13 +532,13 @@ namespace ValbeNor
 
                     treeViewLeftTableOutputColumns.Nodes.Add(treeNodeColumn);
 
-                    if (rangeItemsHeader != null)
+                    if (rangeItemsHeader != null && Marshal.IsComObject(rangeItemsHeader))
                     {
                         Marshal.ReleaseComObject(rangeItemsHeader);
                     }
                 }
 
-                if (headerRange != null)
+                if (headerRange != null && Marshal.IsComObject(headerRange))
                 {
                     Marshal.ReleaseComObject(headerRange);
                 }
@@ -624,13 +624,13 @@ namespace ValbeNor
 
                     treeViewRightTableOutputColumns.Nodes.Add(treeNodeColumn);
 
-                    if (rangeItemsHeader != null)
+                    if (rangeItemsHeader != null && Marshal.IsComObject(rangeItemsHeader))
                     {
                         Marshal.ReleaseComObject(rangeItemsHeader);
                     }
                 }
 
-                if (headerRange != null)
+                if (headerRange != null && Marshal.IsComObject(headerRange))
                 {
                     Marshal.ReleaseComObject(headerRange);
                 }
