@@ -263,7 +263,7 @@ namespace Microsoft.Office.Interop.Excel
                         continue;
                     }
                     object v = array == null ? value : array.GetValue(i + array.GetLowerBound(0), j + array.GetLowerBound(1));
-                    if (v == null)
+                    if (v == null || v is DBNull)
                     {
                         Sheet.Values.Remove((r, c));
                     }
