@@ -56,8 +56,20 @@ namespace ValbeNor.Tests
                 Assert.All(Enumerable.Range(0, 7), i => Assert.True(Ui.Find<Button>(f, "buttonJoinType" + i).Enabled));
                 Assert.True(Ui.Find<Button>(f, "buttonRun").Enabled);
                 Assert.Equal("INNER JOIN ...", Ui.Find<LinkLabel>(f, "linkLabelJoinType").Text);
-                f.Close();
+                Ui.Find<Button>(f, "buttonCancel").PerformClick();
             }).Click(Book(), "Join tables");
+        }
+
+        [Fact]
+        public void WithoutTablesTheComboExplainsHowToMakeOne()
+        {
+            Ui ui = new Ui().On<FormJoinTables>(f =>
+            {
+                ComboBox left = Ui.Find<ComboBox>(f, "comboBoxLeftTable");
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(left, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            }).Message("No table found").On<FormJoinTables>(f => f.Close());
+            ui.Click(Ui.Excel(), "Join tables");
+            Assert.StartsWith("No table found: You have no table created in this workbook.", ui.Messages.Single());
         }
 
         [Theory]
