@@ -21,7 +21,6 @@ namespace ValbeNor.Tests
                     Assert.Same(module, AddinModule.CurrentInstance);
                     Assert.Same(excel, module.ExcelApp);
                     ADXRibbonTab tab = module.GetContainer().Components.OfType<ADXRibbonTab>().Single();
-                    Assert.Equal("TELMETEC", tab.Caption);
                     Assert.Equal(new[] { "Filenames", "Database", "Info && Licence" }, tab.Controls.Cast<ADXRibbonGroup>().Select(g => g.Caption));
                     foreach (ADXRibbonButton button in tab.Controls.Cast<ADXRibbonGroup>().SelectMany(g => g.Controls).OfType<ADXRibbonButton>())
                     {

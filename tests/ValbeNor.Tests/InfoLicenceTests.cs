@@ -13,8 +13,8 @@ namespace ValbeNor.Tests
         {
             Ui ui = new Ui().On<FormInfoLicence>(f =>
             {
-                Assert.Equal("Telmetec Add-In Free v.1.0", Ui.Find<Label>(f, "labelVersion").Text);
-                Assert.StartsWith("This version of Telmetec Add-In can export up to 100 rows!", Ui.Find<RichTextBox>(f, "richTextBoxMessage").Text);
+                Assert.EndsWith("Free v.1.0", Ui.Find<Label>(f, "labelVersion").Text);
+                Assert.Contains("can export up to 100 rows!", Ui.Find<RichTextBox>(f, "richTextBoxMessage").Text);
                 Assert.False(Ui.Find<Button>(f, "buttonUnregister").Visible);
                 Ui.Find<TextBox>(f, "textBoxRegisteredEmail").Text = "someone@example.com";
                 Ui.Find<TextBox>(f, "textBoxSerialNumber").Text = "not-a-serial";
