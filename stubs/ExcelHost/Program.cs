@@ -50,7 +50,7 @@ namespace ExcelHost
                 box.Controls.Add(controls);
                 ribbon.Controls.Add(box);
             }
-            Form window = new Form { Text = tab.Caption, AutoSize = true };
+            Form window = new Form { Text = tab.Caption, AutoSize = true, WindowState = FormWindowState.Maximized };
             window.Controls.Add(ribbon);
             window.FormClosed += (sender, e) => module.OnDisconnection();
             System.Windows.Forms.Application.Run(window);
