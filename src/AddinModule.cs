@@ -243,6 +243,7 @@ namespace ValbeNor
         {
             FormJoinTables frmJoinTables = new FormJoinTables(ExcelApp);
             frmJoinTables.ShowDialog();
+            frmJoinTables.Dispose();
         }
 
         private void DatabaseSettings_OnAction(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
