@@ -157,9 +157,10 @@ namespace Microsoft.Office.Interop.Excel
             get { return new Range(range.Sheet, range.Row, range.Column, 1, range.Columns.Count); }
         }
 
+        /// <summary>The rows below the headers; null when the table has none.</summary>
         public Range DataBodyRange
         {
-            get { return new Range(range.Sheet, range.Row + 1, range.Column, range.Rows.Count - 1, range.Columns.Count); }
+            get { return range.Rows.Count == 1 ? null : new Range(range.Sheet, range.Row + 1, range.Column, range.Rows.Count - 1, range.Columns.Count); }
         }
     }
 
@@ -236,7 +237,7 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        /// <summary>One cell gives its value, several a 1-based object[,]; an array is written from the top left cell.</summary>
+        /// <summary>One cell gives its value, several a 1-based object[,]; an array is written from the top left cell, and cells beyond it get #N/A.</summary>
         public object Value
         {
             get
@@ -258,11 +259,8 @@ namespace Microsoft.Office.Interop.Excel
                 foreach ((int r, int c) in Addresses())
                 {
                     int i = r - Row, j = c - Column;
-                    if (array != null && (i >= array.GetLength(0) || j >= array.GetLength(1)))
-                    {
-                        continue;
-                    }
-                    object v = array == null ? value : array.GetValue(i + array.GetLowerBound(0), j + array.GetLowerBound(1));
+                    object v = array == null ? value : i >= array.GetLength(0) || j >= array.GetLength(1) ? "#N/A"
+                        : array.GetValue(i + array.GetLowerBound(0), j + array.GetLowerBound(1));
                     if (v == null || v is DBNull)
                     {
                         Sheet.Values.Remove((r, c));
