@@ -121,8 +121,9 @@ namespace ValbeNor
             Range rangeDatasheet = null;
             rangeDatasheet = listObject.DataBodyRange;
 
-            Range rangeDatasheetRows = rangeDatasheet.Rows;
-            Int32 iCountDatasheetRows = rangeDatasheetRows.Count;
+            // A table with no data rows has no data body range, and so adds no rows.
+            Range rangeDatasheetRows = rangeDatasheet?.Rows;
+            Int32 iCountDatasheetRows = rangeDatasheet == null ? 0 : rangeDatasheetRows.Count;
 
             // Only a data body of exactly one cell comes back as a scalar. It is wrapped the same
             // way as the single header cell and indexed zero-based.
@@ -137,7 +138,7 @@ namespace ValbeNor
 
                 DataTable_JoinResult.Rows.Add(DataRow_Temp);
             }
-            else
+            else if (iCountDatasheetRows > 0)
             {
                 arrValueItemsDatasheet = rangeDatasheet.get_Value(Missing.Value) as object[,];
 
@@ -369,7 +370,7 @@ namespace ValbeNor
                     View_LeftTableSelected();
 
                     Range rangeDatasheet = listObjectLeftTable.DataBodyRange;
-                    int iRows = rangeDatasheet.Rows.Count;
+                    int iRows = rangeDatasheet == null ? 0 : rangeDatasheet.Rows.Count;
                     labelLeftTableNrOfRows.Text = iRows.ToString() + " rows";
 
                     if (rangeDatasheet != null && Marshal.IsComObject(rangeDatasheet))
@@ -445,7 +446,7 @@ namespace ValbeNor
                     View_RightTableSelected();
 
                     Range rangeDatasheet = listObjectRightTable.DataBodyRange;
-                    int iRows = rangeDatasheet.Rows.Count;
+                    int iRows = rangeDatasheet == null ? 0 : rangeDatasheet.Rows.Count;
                     labelRightTableNrOfRows.Text = iRows.ToString() + " rows";
 
                     if (rangeDatasheet != null && Marshal.IsComObject(rangeDatasheet))

@@ -86,6 +86,14 @@ namespace ValbeNor.Tests
         }
 
         [Fact]
+        public void ATableWithoutDataRowsCountsNoRowsAndJoinsAsEmpty()
+        {
+            _Application excel = Ui.Excel(("Orders", new object[,] { { "Key", "Item" } }), ("Prices", new object[,] { { "Key", "Price" }, { "a", 1.0 } }));
+            Worksheet sheet = Join(excel, 2, f => Assert.Equal("0 rows", Ui.Find<Label>(f, "labelLeftTableNrOfRows").Text));
+            Assert.Equal(new[] { Headers, "#N/A|#N/A|a|1" }, Ui.Rows(sheet));
+        }
+
+        [Fact]
         public void CaseSensitiveKeysMatchOnlyTheSameCase()
         {
             Settings.Default.JoinTablesCaseSensitive = true;
