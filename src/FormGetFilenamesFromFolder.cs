@@ -545,8 +545,13 @@ namespace ValbeNor
                         }
 
                         //Load in columns
-                        rngFullFormula = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.get_Range(sheetWorksheet.Cells[2, 1], sheetWorksheet.Cells[results.GetLongLength(0) + 1, results.GetLongLength(1)]);
-                        rngFullFormula.Value = results;
+                        // An empty folder writes no data rows: its range would reach up into the
+                        // header row.
+                        if (results.GetLongLength(0) > 0)
+                        {
+                            rngFullFormula = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.get_Range(sheetWorksheet.Cells[2, 1], sheetWorksheet.Cells[results.GetLongLength(0) + 1, results.GetLongLength(1)]);
+                            rngFullFormula.Value = results;
+                        }
 
                         rngUsedRows = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.get_Range(sheetWorksheet.Cells[1, 1], sheetWorksheet.Cells[1, j2]);
                         // Only the header row gets the text format here. This runs after the data

@@ -70,6 +70,15 @@ namespace ValbeNor.Tests
         }
 
         [Fact]
+        public void AnEmptyFolderGivesOnlyTheHeaderRow()
+        {
+            Settings.Default.FileExtension = true;
+            string empty = Directory.CreateDirectory(Path.Combine(folder, "empty")).FullName;
+            string[] rows = Ui.Rows(NewSheet(Run(empty, false, ui => ui.Message("Time elapsed"))));
+            Assert.Equal(new[] { "FileName|FileExtension" }, rows);
+        }
+
+        [Fact]
         public void WithShowThisDialogBoxOnRunAsksForTheColumnsFirst()
         {
             Settings.Default.ShowThisdialogbox = true;
