@@ -147,8 +147,8 @@ namespace ValbeNor
         {
             if (backgroundWorkerRun.IsBusy)
             {
-                // Closing is refused while the worker runs, because DoWork still reads form
-                // controls and uses the Excel objects.
+                // Closing is refused while the worker runs, because DoWork still uses the Excel
+                // objects.
                 e.Cancel = true;
                 MessageBox.Show("A process is still running. Please wait until the process is finished.", "Process running", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -176,16 +176,15 @@ namespace ValbeNor
 
                 startTime = DateTime.Now;
                 
-                backgroundWorkerRun.RunWorkerAsync();
+                backgroundWorkerRun.RunWorkerAsync(checkBoxLookInSubfolders.Checked);
             }
         }
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // This reads textBoxFolderPath and, later, checkBoxLookInSubfolders from the worker
-            // thread. Both controls are disabled while the worker runs, so their values stay fixed
-            // during the run.
-            String folderPath = textBoxFolderPath.Text;
+            // The worker thread touches no control: the path comes from the setting that
+            // buttonRun_Click saved, and the subfolder choice comes as the argument.
+            String folderPath = ValbeNor.Properties.Settings.Default.FolderPath;
 
             Microsoft.Office.Interop.Excel.Workbooks wbsWorkbooks = null;
             Microsoft.Office.Interop.Excel._Workbook wbWorkbook = null;
@@ -318,7 +317,7 @@ namespace ValbeNor
 
                 //get the list of files in folder
 
-                if (checkBoxLookInSubfolders.Checked)
+                if ((bool)e.Argument)
                 {
                     System.IO.DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(folderPath);
                     // AllDirectories goes through every subfolder. A folder that cannot be read,
