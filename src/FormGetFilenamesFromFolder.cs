@@ -48,10 +48,11 @@ namespace ValbeNor
         {
             try
             {
-                folderBrowserDialogFolderPath.ShowDialog();
-                // If the dialog is cancelled, SelectedPath keeps its previous value, which may be
-                // empty, and that value is copied into the text box as it is.
-                textBoxFolderPath.Text = folderBrowserDialogFolderPath.SelectedPath;
+                // A cancelled dialog leaves the typed path as it is.
+                if (folderBrowserDialogFolderPath.ShowDialog() == DialogResult.OK)
+                {
+                    textBoxFolderPath.Text = folderBrowserDialogFolderPath.SelectedPath;
+                }
             }
             catch (Exception ex)
             {
@@ -131,9 +132,8 @@ namespace ValbeNor
                     // buttonRun_Click, including the folder scan.
                     elapsedTime = DateTime.Now.Subtract(startTime);
 
-                    // TotalHours is rounded by Convert.ToInt32, not truncated. For example, 1 h 40
-                    // min 0 s gives TotalHours 1.67, which shows as 02:40:00.
-                    MessageBox.Show(String.Format("Process done in: {0:00}:{1:00}:{2:00}", Convert.ToInt32(elapsedTime.TotalHours), Convert.ToInt32(elapsedTime.TotalMinutes) % 60, Convert.ToInt32(elapsedTime.TotalSeconds) % 60), "Time elapsed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    // TotalHours is truncated, so 1 h 40 min 0 s shows as 01:40:00.
+                    MessageBox.Show(String.Format("Process done in: {0:00}:{1:00}:{2:00}", (int)elapsedTime.TotalHours, elapsedTime.Minutes, elapsedTime.Seconds), "Time elapsed", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
 
