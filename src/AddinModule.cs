@@ -231,12 +231,14 @@ namespace ValbeNor
         {
             FormGetFilenamesFromFolder frmGetFilenamesFromFolder = new FormGetFilenamesFromFolder(ExcelApp);
             frmGetFilenamesFromFolder.ShowDialog();
+            frmGetFilenamesFromFolder.Dispose();
         }
 
         private void FilenamesSettings_OnAction(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
         {
             FormGetFilenamesFromFolderSettings frmSettings = new FormGetFilenamesFromFolderSettings();
             frmSettings.ShowDialog();
+            frmSettings.Dispose();
         }
 
         private void adxRibbonButtonJoinTables_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
@@ -250,12 +252,14 @@ namespace ValbeNor
         {
             FormJoinTablesSettings frmJoinTablesSettings = new FormJoinTablesSettings();
             frmJoinTablesSettings.ShowDialog();
+            frmJoinTablesSettings.Dispose();
         }
 
         private void adxRibbonButtonInfoLicence_OnClick(object sender, AddinExpress.MSO.IRibbonControl control, bool pressed)
         {
             FormInfoLicence frmInfoLicence = new FormInfoLicence();
             frmInfoLicence.ShowDialog();
+            frmInfoLicence.Dispose();
         }
     
     }

@@ -1058,6 +1058,7 @@ namespace ValbeNor
                 }
 
                 formJoinTablesInfo.ShowDialog();
+                formJoinTablesInfo.Dispose();
             }
             catch (System.Exception ex)
             {
