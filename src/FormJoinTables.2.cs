@@ -301,7 +301,11 @@ namespace ValbeNor
                                 TreeNodeExtraInfo nodeInfo = treeViewLeftTableOutputColumns.Nodes[columnLeftTable].Tag as TreeNodeExtraInfo;
 
                                 // Range columns are 1-based while DataTable columns are 0-based,
-                                // hence the +1.
+                                // hence the +1. The previous column's range is released first.
+                                if (rangeColumn != null && System.Runtime.InteropServices.Marshal.IsComObject(rangeColumn))
+                                {
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(rangeColumn);
+                                }
                                 rangeColumn = rangeExport.Columns[resultDataTableColumns + 1, Type.Missing] as Range;
                                 if (nodeInfo.DataType == "General")
                                 {
@@ -329,6 +333,10 @@ namespace ValbeNor
                             {
                                 TreeNodeExtraInfo nodeInfo = treeViewRightTableOutputColumns.Nodes[columnRightTable].Tag as TreeNodeExtraInfo;
 
+                                if (rangeColumn != null && System.Runtime.InteropServices.Marshal.IsComObject(rangeColumn))
+                                {
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(rangeColumn);
+                                }
                                 rangeColumn = rangeExport.Columns[resultDataTableColumns + 1, Type.Missing] as Range;
                                 if (nodeInfo.DataType == "General")
                                 {
@@ -358,7 +366,7 @@ namespace ValbeNor
                     backgroundWorkerRun.ReportProgress(5);
                     showProcessDone = true;
 
-                    // Only the last column range assigned in the loop is released here.
+                    // The last column range assigned in the loop is released here.
                     if (rangeColumn != null && System.Runtime.InteropServices.Marshal.IsComObject(rangeColumn))
                     {
                         System.Runtime.InteropServices.Marshal.ReleaseComObject(rangeColumn);
