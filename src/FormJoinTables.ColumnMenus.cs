@@ -10,7 +10,7 @@ namespace ValbeNor
 
         private void toolStripMenuItemLeftDate_Click(object sender, EventArgs e)
         {
-            ChangeTableOutputColumnsDataTape(treeViewLeftTableOutputColumns, toolStripMenuItemLeftDate.Text);
+            ChangeTableOutputColumnsDataType(treeViewLeftTableOutputColumns, toolStripMenuItemLeftDate.Text);
         }
 
         private void treeViewRightTableOutputColumns_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
@@ -28,22 +28,22 @@ namespace ValbeNor
 
         private void toolStripMenuItemRightGeneral_Click(object sender, EventArgs e)
         {
-            ChangeTableOutputColumnsDataTape(treeViewRightTableOutputColumns, toolStripMenuItemRightGeneral.Text);
+            ChangeTableOutputColumnsDataType(treeViewRightTableOutputColumns, toolStripMenuItemRightGeneral.Text);
         }
 
         private void toolStripMenuItemRightText_Click(object sender, EventArgs e)
         {
-            ChangeTableOutputColumnsDataTape(treeViewRightTableOutputColumns, toolStripMenuItemRightText.Text);
+            ChangeTableOutputColumnsDataType(treeViewRightTableOutputColumns, toolStripMenuItemRightText.Text);
         }
 
         private void toolStripMenuItemRightNumber_Click(object sender, EventArgs e)
         {
-            ChangeTableOutputColumnsDataTape(treeViewRightTableOutputColumns, toolStripMenuItemRightNumber.Text);
+            ChangeTableOutputColumnsDataType(treeViewRightTableOutputColumns, toolStripMenuItemRightNumber.Text);
         }
 
         private void toolStripMenuItemRightDate_Click(object sender, EventArgs e)
         {
-            ChangeTableOutputColumnsDataTape(treeViewRightTableOutputColumns, toolStripMenuItemRightDate.Text);
+            ChangeTableOutputColumnsDataType(treeViewRightTableOutputColumns, toolStripMenuItemRightDate.Text);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace ValbeNor
         /// icon. The data type string is the menu item's text, so it must be exactly "General",
         /// "Text", "Number" or "Date" to get an icon.
         /// </summary>
-        private void ChangeTableOutputColumnsDataTape(TreeView treeView, string dataType)
+        private void ChangeTableOutputColumnsDataType(TreeView treeView, string dataType)
         {
             // Icons come in pairs per type: even index for a plain column, the next odd index for
             // the key column, e.g. Number is 4 plain and 5 as key. Any other text leaves -1.
@@ -79,12 +79,12 @@ namespace ValbeNor
             }
 
             TreeNode selectedNode = treeView.SelectedNode;
-            TreeNodeExtraInfo selectedNodeextraInfo = selectedNode.Tag as TreeNodeExtraInfo;
-            selectedNodeextraInfo.DataType = dataType;
-            selectedNode.Tag = selectedNodeextraInfo;
+            TreeNodeExtraInfo selectedNodeExtraInfo = selectedNode.Tag as TreeNodeExtraInfo;
+            selectedNodeExtraInfo.DataType = dataType;
+            selectedNode.Tag = selectedNodeExtraInfo;
             selectedNode.ToolTipText = dataType + " datatype.\nRight click to change or set as key column.";
             // A key column keeps its key icon when only its type changes.
-            if (selectedNodeextraInfo.Key == "Key")
+            if (selectedNodeExtraInfo.Key == "Key")
             {
                 selectedNode.SelectedImageIndex = imageIndexKey;
                 selectedNode.ImageIndex = imageIndexKey;

@@ -78,10 +78,9 @@ namespace ValbeNor
                         // Case-sensitive keys are compared as boxed objects with their own Equals,
                         // so "abc" and "ABC" do not match, and neither do values of different
                         // types such as an int 1 and a double 1.
-                        foreach (object[] newRows in dataTableLeftTable.AsEnumerable().Join(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, dataRowsRightTable) => dataRowsLeftTable.ItemArray.Concat(dataRowsRightTable.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableLeftTable.AsEnumerable().Join(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, dataRowsRightTable) => dataRowsLeftTable.ItemArray.Concat(dataRowsRightTable.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                     else
@@ -89,10 +88,9 @@ namespace ValbeNor
                         // Case-insensitive keys are compared as upper-cased invariant strings, so
                         // "abc", "Abc" and "ABC" fall into one key and a number matches its text
                         // form, since every key goes through ToString first.
-                        foreach (object[] newRows in dataTableLeftTable.AsEnumerable().Join(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, dataRowsRightTable) => dataRowsLeftTable.ItemArray.Concat(dataRowsRightTable.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableLeftTable.AsEnumerable().Join(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, dataRowsRightTable) => dataRowsLeftTable.ItemArray.Concat(dataRowsRightTable.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                 }
@@ -106,18 +104,16 @@ namespace ValbeNor
                         // DefaultIfEmpty turns an empty group into a single null. A left row with
                         // two matches gives two rows, and one with no match gives one row padded
                         // with the right filler row.
-                        foreach (object[] newRows in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(tempTable.subRight == null ? rightTableNullValue.ItemArray : tempTable.subRight.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(pair.subRight == null ? rightTableNullValue.ItemArray : pair.subRight.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                     else
                     {
-                        foreach (object[] newRows in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(tempTable.subRight == null ? rightTableNullValue.ItemArray : tempTable.subRight.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(pair.subRight == null ? rightTableNullValue.ItemArray : pair.subRight.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                 }
@@ -130,18 +126,16 @@ namespace ValbeNor
                         // The right table drives this join, so every right row appears at least
                         // once. Each output array starts with the matching left row's values, or the
                         // left filler when nothing matches, as the result columns are left then right.
-                        foreach (object[] newRows in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Select(tempTable => (tempTable.subRight == null ? leftTableNullValue.ItemArray : tempTable.subRight.ItemArray).Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Select(pair => (pair.subLeft == null ? leftTableNullValue.ItemArray : pair.subLeft.ItemArray).Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                     else
                     {
-                        foreach (object[] newRows in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Select(tempTable => (tempTable.subRight == null ? leftTableNullValue.ItemArray : tempTable.subRight.ItemArray).Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Select(pair => (pair.subLeft == null ? leftTableNullValue.ItemArray : pair.subLeft.ItemArray).Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                 }
@@ -154,18 +148,16 @@ namespace ValbeNor
                         // This is the same pairing as the left join, but the Where keeps only the
                         // left rows whose group came back empty, so every output row ends with the
                         // right filler.
-                        foreach (object[] newRows in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Where(tempTable => tempTable.subRight == null).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Where(pair => pair.subRight == null).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                     else
                     {
-                        foreach (object[] newRows in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Where(tempTable => tempTable.subRight == null).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Where(pair => pair.subRight == null).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                 }
@@ -178,18 +170,16 @@ namespace ValbeNor
                         // This mirrors the left exclusive join with the right table driving. Only
                         // right rows without a left match remain, each padded with the left
                         // filler.
-                        foreach (object[] newRows in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Where(tempTable => tempTable.subRight == null).Select(tempTable => leftTableNullValue.ItemArray.Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Where(pair => pair.subLeft == null).Select(pair => leftTableNullValue.ItemArray.Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                     else
                     {
-                        foreach (object[] newRows in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Where(tempTable => tempTable.subRight == null).Select(tempTable => leftTableNullValue.ItemArray.Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray()))
+                        foreach (object[] newRow in dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Where(pair => pair.subLeft == null).Select(pair => leftTableNullValue.ItemArray.Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray()))
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                 }
@@ -201,27 +191,25 @@ namespace ValbeNor
                     {
                         // Both sequences are lazy LINQ queries. Neither runs until the foreach
                         // below enumerates the union.
-                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Where(tempTable => tempTable.subRight == null).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
-                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Where(tempTable => tempTable.subRight == null).Select(tempTable => leftTableNullValue.ItemArray.Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray());
+                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Where(pair => pair.subRight == null).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
+                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Where(pair => pair.subLeft == null).Select(pair => leftTableNullValue.ItemArray.Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray());
                         // The first sequence holds the left rows with no right match, and the
                         // second holds the right rows with no left match, so the result holds only
                         // unmatched rows from both sides.
                         IEnumerable<object[]> mergeRow = leftRow.Union(rightRow);
-                        foreach (object[] newRows in mergeRow)
+                        foreach (object[] newRow in mergeRow)
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                     else
                     {
-                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Where(tempTable => tempTable.subRight == null).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
-                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Where(tempTable => tempTable.subRight == null).Select(tempTable => leftTableNullValue.ItemArray.Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray());
+                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Where(pair => pair.subRight == null).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
+                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Where(pair => pair.subLeft == null).Select(pair => leftTableNullValue.ItemArray.Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray());
                         IEnumerable<object[]> mergeRow = leftRow.Union(rightRow);
-                        foreach (object[] newRows in mergeRow)
+                        foreach (object[] newRow in mergeRow)
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                 }
@@ -234,28 +222,26 @@ namespace ValbeNor
                         // A full join is assembled from three parts: left-only rows, right-only
                         // rows and the matched pairs from an inner join. Each part keeps the same
                         // key rules as the other join types.
-                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Where(tempTable => tempTable.subRight == null).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
-                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Where(tempTable => tempTable.subRight == null).Select(tempTable => leftTableNullValue.ItemArray.Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray());
+                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Where(pair => pair.subRight == null).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
+                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Where(pair => pair.subLeft == null).Select(pair => leftTableNullValue.ItemArray.Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray());
                         IEnumerable<object[]> origRow = dataTableLeftTable.AsEnumerable().Join(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName], dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName], (dataRowsLeftTable, dataRowsRightTable) => dataRowsLeftTable.ItemArray.Concat(dataRowsRightTable.ItemArray).ToArray());
                         // The matched pairs are appended after the unmatched rows, so rows come
                         // out in the order they are unioned here.
                         IEnumerable<object[]> mergeRow = leftRow.Union(rightRow).Union(origRow);
-                        foreach (object[] newRows in mergeRow)
+                        foreach (object[] newRow in mergeRow)
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                     else
                     {
-                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, temp) => new { dataRowsLeftTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subRight) => new { subLeft = combinedTable, subRight }).Where(tempTable => tempTable.subRight == null).Select(tempTable => tempTable.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
-                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, temp) => new { dataRowsRightTable, temp }).SelectMany(combinedTable => combinedTable.temp.DefaultIfEmpty(), (combinedTable, subLeft) => new { subLeft = combinedTable, subRight = subLeft }).Where(tempTable => tempTable.subRight == null).Select(tempTable => leftTableNullValue.ItemArray.Concat(tempTable.subLeft.dataRowsRightTable.ItemArray).ToArray());
+                        IEnumerable<object[]> leftRow = dataTableLeftTable.AsEnumerable().GroupJoin(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, matches) => new { dataRowsLeftTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subRight) => new { subLeft = rowGroup, subRight }).Where(pair => pair.subRight == null).Select(pair => pair.subLeft.dataRowsLeftTable.ItemArray.Concat(rightTableNullValue.ItemArray).ToArray());
+                        IEnumerable<object[]> rightRow = dataTableRightTable.AsEnumerable().GroupJoin(dataTableLeftTable.AsEnumerable(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsRightTable, matches) => new { dataRowsRightTable, matches }).SelectMany(rowGroup => rowGroup.matches.DefaultIfEmpty(), (rowGroup, subLeft) => new { subRight = rowGroup, subLeft }).Where(pair => pair.subLeft == null).Select(pair => leftTableNullValue.ItemArray.Concat(pair.subRight.dataRowsRightTable.ItemArray).ToArray());
                         IEnumerable<object[]> origRow = dataTableLeftTable.AsEnumerable().Join(dataTableRightTable.AsEnumerable(), dataRowsLeftTable => dataRowsLeftTable[leftTableKeyColumnName].ToString().ToUpperInvariant(), dataRowsRightTable => dataRowsRightTable[rightTableKeyColumnName].ToString().ToUpperInvariant(), (dataRowsLeftTable, dataRowsRightTable) => dataRowsLeftTable.ItemArray.Concat(dataRowsRightTable.ItemArray).ToArray());
                         IEnumerable<object[]> mergeRow = leftRow.Union(rightRow).Union(origRow);
-                        foreach (object[] newRows in mergeRow)
+                        foreach (object[] newRow in mergeRow)
                         {
-                            object[] newRowObjectArray = newRows;
-                            resultDataTable.Rows.Add(newRowObjectArray);
+                            resultDataTable.Rows.Add(newRow);
                         }
                     }
                 }
@@ -283,10 +269,10 @@ namespace ValbeNor
                     // one set_Value call. Its dimensions set the target range, for example a 3x4
                     // array covers cells A1 to D3.
                     object[,] dataOutput = DataTableToObject(resultDataTable);
-                    c1 = resultWorkSheet.Cells[1, 1] as Range;
-                    c2 = resultWorkSheet.Cells[dataOutput.GetLength(0), dataOutput.GetLength(1)] as Range;
+                    firstCell = resultWorkSheet.Cells[1, 1] as Range;
+                    lastCell = resultWorkSheet.Cells[dataOutput.GetLength(0), dataOutput.GetLength(1)] as Range;
 
-                    rangeExport = (Range)resultWorkSheet.get_Range(c1, c2);
+                    rangeExport = (Range)resultWorkSheet.get_Range(firstCell, lastCell);
 
                     Range rangeColumn = null;
                     // Each result column is matched back to its output-column node by comparing

@@ -22,10 +22,10 @@ namespace ValbeNor
         /// </summary>
         private object[,] DataTableToObject(DataTable dataTable)
         {
-            object[,] Temp = new object[dataTable.Rows.Count + 1, dataTable.Columns.Count];
+            object[,] values = new object[dataTable.Rows.Count + 1, dataTable.Columns.Count];
             for (int cl = 0; cl < dataTable.Columns.Count; cl++)
             {
-                Temp[0, cl] = dataTable.Columns[cl].ColumnName;
+                values[0, cl] = dataTable.Columns[cl].ColumnName;
             }
 
             for (int rw = 1; rw < dataTable.Rows.Count + 1; rw++)
@@ -33,11 +33,11 @@ namespace ValbeNor
                 DataRow dr = dataTable.Rows[rw - 1];
                 for (int cl = 0; cl < dataTable.Columns.Count; cl++)
                 {
-                    Temp[rw, cl] = dr[cl];
+                    values[rw, cl] = dr[cl];
                 }
             }
 
-            return Temp;
+            return values;
         }
         #endregion DataTableToObject
 
@@ -50,7 +50,7 @@ namespace ValbeNor
         /// </summary>
         private DataTable ListObjectToDataTable(ListObject listObject, TreeView treeView, string tableKeyColumnName)
         {
-            DataTable DataTable_JoinResult = new DataTable();
+            DataTable dataTable = new DataTable();
 
             int nodesChecked = 0;
             for (int i = 0; i < treeView.Nodes.Count; i++)
@@ -96,8 +96,8 @@ namespace ValbeNor
 
                 for (iCol = 0; iCol < listNodesChecked.Length; iCol++)
                 {
-                    DataColumn DataColumn_Temp = new DataColumn(arrValueItemsHeaders[1, listNodesChecked[iCol]].ToString(), typeof(object));
-                    DataTable_JoinResult.Columns.Add(DataColumn_Temp);
+                    DataColumn dataColumn = new DataColumn(arrValueItemsHeaders[1, listNodesChecked[iCol]].ToString(), typeof(object));
+                    dataTable.Columns.Add(dataColumn);
                 }
             }
 
@@ -109,8 +109,8 @@ namespace ValbeNor
                 arrValueItemsHeaders = new object[1, 1];
                 arrValueItemsHeaders[0, 0] = rangeHeaders.get_Value(Missing.Value);
 
-                DataColumn DataColumn_Temp = new DataColumn(arrValueItemsHeaders[0, (listNodesChecked[0]-1)].ToString(), typeof(object));
-                DataTable_JoinResult.Columns.Add(DataColumn_Temp);
+                DataColumn dataColumn = new DataColumn(arrValueItemsHeaders[0, (listNodesChecked[0]-1)].ToString(), typeof(object));
+                dataTable.Columns.Add(dataColumn);
             }
 
             // *********
@@ -132,11 +132,11 @@ namespace ValbeNor
                 arrValueItemsDatasheet = new object[1, 1];
                 arrValueItemsDatasheet[0, 0] = rangeDatasheet.get_Value(Missing.Value);
 
-                DataRow DataRow_Temp = DataTable_JoinResult.NewRow();
+                DataRow dataRow = dataTable.NewRow();
 
-                DataRow_Temp[0] = arrValueItemsDatasheet[0, (listNodesChecked[0] - 1)];
+                dataRow[0] = arrValueItemsDatasheet[0, (listNodesChecked[0] - 1)];
 
-                DataTable_JoinResult.Rows.Add(DataRow_Temp);
+                dataTable.Rows.Add(dataRow);
             }
             else if (iCountDatasheetRows > 0)
             {
@@ -146,17 +146,17 @@ namespace ValbeNor
                 // one-based indexing Excel returns. Data rows fill the DataTable in sheet order.
                 for (int iRow = arrValueItemsDatasheet.GetLowerBound(0); iRow <= arrValueItemsDatasheet.GetUpperBound(0); iRow++)
                 {
-                    DataRow DataRow_Temp = DataTable_JoinResult.NewRow();
+                    DataRow dataRow = dataTable.NewRow();
 
                     for (iCol = 0; iCol < listNodesChecked.Length; iCol++)
                     {
                         // Column iCol of the DataTable takes the sheet column at the iCol-th
                         // checked position. The output order is the tree order, not the sheet
                         // order.
-                        DataRow_Temp[iCol] = arrValueItemsDatasheet[iRow, listNodesChecked[iCol]];
+                        dataRow[iCol] = arrValueItemsDatasheet[iRow, listNodesChecked[iCol]];
                     }
 
-                    DataTable_JoinResult.Rows.Add(DataRow_Temp);
+                    dataTable.Rows.Add(dataRow);
                 }
             }
 
@@ -183,7 +183,7 @@ namespace ValbeNor
                 Marshal.ReleaseComObject(rangeDatasheet);
             }
 
-            return DataTable_JoinResult;
+            return dataTable;
         }
         #endregion ListObjectToDataTable
 
@@ -228,14 +228,14 @@ namespace ValbeNor
                 }
             }
 
-            if (c1 != null && Marshal.IsComObject(c1))
+            if (firstCell != null && Marshal.IsComObject(firstCell))
             {
-                Marshal.ReleaseComObject(c1);
+                Marshal.ReleaseComObject(firstCell);
             }
 
-            if (c2 != null && Marshal.IsComObject(c2))
+            if (lastCell != null && Marshal.IsComObject(lastCell))
             {
-                Marshal.ReleaseComObject(c2);
+                Marshal.ReleaseComObject(lastCell);
             }
 
             if (rangeExport != null && Marshal.IsComObject(rangeExport))
@@ -284,8 +284,8 @@ namespace ValbeNor
         #endregion buttonCancel_Click
 
         #region Events
-        #region NoTableMessagge
-        private void NoTableMessagge()
+        #region NoTableMessage
+        private void NoTableMessage()
         {
             string s = "You have no table created in this workbook.";
             s = s + "\nPlease create at least two tables and then try again.";
@@ -300,7 +300,7 @@ namespace ValbeNor
 
             MessageBox.Show(s, "No table found", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        #endregion NoTableMessagge
+        #endregion NoTableMessage
 
         #region comboboxLeftTable_MouseClick
         private void comboBoxLeftTable_MouseClick(object sender, MouseEventArgs e)
@@ -317,7 +317,7 @@ namespace ValbeNor
         {
             if (comboBoxLeftTable.Items.Count == 0)
             {
-                NoTableMessagge();
+                NoTableMessage();
             }
         }
         #endregion comboBoxLeftTable_MouseDown
@@ -397,7 +397,7 @@ namespace ValbeNor
         {
             if (comboBoxLeftTable.Items.Count == 0)
             {
-                NoTableMessagge();
+                NoTableMessage();
             }
         }
         #endregion comboBoxRightTable_MouseDown
@@ -1093,17 +1093,17 @@ namespace ValbeNor
         {
             // The menu item's caption is passed as the data type name, so renaming a menu item
             // changes the stored type value.
-            ChangeTableOutputColumnsDataTape(treeViewLeftTableOutputColumns, toolStripMenuItemLeftGeneral.Text);
+            ChangeTableOutputColumnsDataType(treeViewLeftTableOutputColumns, toolStripMenuItemLeftGeneral.Text);
         }
 
         private void toolStripMenuItemLeftText_Click(object sender, EventArgs e)
         {
-            ChangeTableOutputColumnsDataTape(treeViewLeftTableOutputColumns, toolStripMenuItemLeftText.Text);
+            ChangeTableOutputColumnsDataType(treeViewLeftTableOutputColumns, toolStripMenuItemLeftText.Text);
         }
 
         private void toolStripMenuItemLeftNumber_Click(object sender, EventArgs e)
         {
-            ChangeTableOutputColumnsDataTape(treeViewLeftTableOutputColumns, toolStripMenuItemLeftNumber.Text);
+            ChangeTableOutputColumnsDataType(treeViewLeftTableOutputColumns, toolStripMenuItemLeftNumber.Text);
         }
         #endregion toolStripMenuItemLeftGeneral_Click
 	}

@@ -69,8 +69,8 @@ namespace ValbeNor
         private Excel.Sheets sheets = null;
         private Excel._Worksheet resultWorkSheet = null;
         private Excel.Range rangeExport = null;
-        private Excel.Range c1 = null;
-        private Excel.Range c2 = null;
+        private Excel.Range firstCell = null;
+        private Excel.Range lastCell = null;
         private List<Excel._Worksheet> listOfWorksheet = new List<Excel._Worksheet>();
         private List<Excel.ListObjects> listOfListObjects = new List<Excel.ListObjects>();
         private List<Excel.ListObject> listOfListObject = new List<Excel.ListObject>();
@@ -122,7 +122,7 @@ namespace ValbeNor
             {
                 // With a 20000 ms AutoPopDelay, each balloon stays visible for 20 seconds.
                 int delay = 20000;      // The time period in milliseconds of the tool tip. Set to 20 sec.
-                bool baloon = true;     // Tool type - baloon yes or not
+                bool balloon = true;     // Tool type - balloon yes or not
                 ToolTipIcon icon = ToolTipIcon.Info;
                 // This string is appended to every tooltip text. Left empty, it adds nothing.
                 string dontShow = "";
@@ -130,7 +130,7 @@ namespace ValbeNor
                 ToolTip toolTipforInnerJoin = new ToolTip();
                 toolTipforInnerJoin.ToolTipTitle = "INNER JOIN";
                 toolTipforInnerJoin.ToolTipIcon = icon;
-                toolTipforInnerJoin.IsBalloon = baloon;
+                toolTipforInnerJoin.IsBalloon = balloon;
                 toolTipforInnerJoin.AutoPopDelay = delay;
                 toolTipforInnerJoin.SetToolTip(this.buttonJoinType0, "Selects all rows from both tables as long as there is a match " +
                     "\nbetween the columns in both tables." + dontShow);
@@ -138,23 +138,23 @@ namespace ValbeNor
                 ToolTip toolTipforLeftJoin = new ToolTip(); 
                 toolTipforLeftJoin.ToolTipTitle = "LEFT OUTER JOIN";
                 toolTipforLeftJoin.ToolTipIcon = icon;
-                toolTipforLeftJoin.IsBalloon = baloon;
+                toolTipforLeftJoin.IsBalloon = balloon;
                 toolTipforLeftJoin.AutoPopDelay = delay;
                 toolTipforLeftJoin.SetToolTip(this.buttonJoinType1, "Selects all rows from the left table, with the matching rows in the right table. " +
                     "\nThe result is NULL in the right side when there is no match." + dontShow);
 
-                ToolTip toolTipforRigthJoin = new ToolTip(); 
-                toolTipforRigthJoin.ToolTipTitle = "RIGHT OUTER JOIN";
-                toolTipforRigthJoin.ToolTipIcon = icon;
-                toolTipforRigthJoin.IsBalloon = baloon;
-                toolTipforRigthJoin.AutoPopDelay = delay;
-                toolTipforRigthJoin.SetToolTip(this.buttonJoinType2, "Selects all rows from the right table, with the matching rows in the left table. " +
+                ToolTip toolTipforRightJoin = new ToolTip(); 
+                toolTipforRightJoin.ToolTipTitle = "RIGHT OUTER JOIN";
+                toolTipforRightJoin.ToolTipIcon = icon;
+                toolTipforRightJoin.IsBalloon = balloon;
+                toolTipforRightJoin.AutoPopDelay = delay;
+                toolTipforRightJoin.SetToolTip(this.buttonJoinType2, "Selects all rows from the right table, with the matching rows in the left table. " +
                     "\nThe result is NULL in the left side when there is no match." + dontShow);
 
                 ToolTip toolTipforLeftMinusInnerJoin = new ToolTip(); 
                 toolTipforLeftMinusInnerJoin.ToolTipTitle = "LEFT OUTER JOIN MINUS THE INNER JOIN";
                 toolTipforLeftMinusInnerJoin.ToolTipIcon = icon;
-                toolTipforLeftMinusInnerJoin.IsBalloon = baloon;
+                toolTipforLeftMinusInnerJoin.IsBalloon = balloon;
                 toolTipforLeftMinusInnerJoin.AutoPopDelay = delay;
                 toolTipforLeftMinusInnerJoin.SetToolTip(this.buttonJoinType3, "Selects all rows from the left table, with the matching rows in the right table. " +
                     "\nThe result is NULL in the right side when there is no match. " +
@@ -162,12 +162,12 @@ namespace ValbeNor
                     "\nRows from both tables as long as there is a match " +
                     "\nbetween the columns in both tables." + dontShow);
 
-                ToolTip toolTipforRigthMinusInnerJoin = new ToolTip(); 
-                toolTipforRigthMinusInnerJoin.ToolTipTitle = "RIGHT OUTER JOIN MINUS THE INNER JOIN";
-                toolTipforRigthMinusInnerJoin.ToolTipIcon = icon;
-                toolTipforRigthMinusInnerJoin.IsBalloon = baloon;
-                toolTipforRigthMinusInnerJoin.AutoPopDelay = delay;
-                toolTipforRigthMinusInnerJoin.SetToolTip(this.buttonJoinType4, "Selects all rows from the right table, with the matching rows in the left table. " +
+                ToolTip toolTipforRightMinusInnerJoin = new ToolTip(); 
+                toolTipforRightMinusInnerJoin.ToolTipTitle = "RIGHT OUTER JOIN MINUS THE INNER JOIN";
+                toolTipforRightMinusInnerJoin.ToolTipIcon = icon;
+                toolTipforRightMinusInnerJoin.IsBalloon = balloon;
+                toolTipforRightMinusInnerJoin.AutoPopDelay = delay;
+                toolTipforRightMinusInnerJoin.SetToolTip(this.buttonJoinType4, "Selects all rows from the right table, with the matching rows in the left table. " +
                     "\nThe result is NULL in the left side when there is no match. " +
                     "\nMINUS " +
                     "\nRows from both tables as long as there is a match " +
@@ -176,7 +176,7 @@ namespace ValbeNor
                 ToolTip toolTipforNotInnerJoin = new ToolTip(); 
                 toolTipforNotInnerJoin.ToolTipTitle = "NOT INNER JOIN";
                 toolTipforNotInnerJoin.ToolTipIcon = icon;
-                toolTipforNotInnerJoin.IsBalloon = baloon;
+                toolTipforNotInnerJoin.IsBalloon = balloon;
                 toolTipforNotInnerJoin.AutoPopDelay = delay;
                 toolTipforNotInnerJoin.SetToolTip(this.buttonJoinType5, "Selects row from either table when the conditions are met " +
                     "\nand returns null value when there is no match. " +
@@ -187,7 +187,7 @@ namespace ValbeNor
                 ToolTip toolTipforFullOuterJoin = new ToolTip(); 
                 toolTipforFullOuterJoin.ToolTipTitle = "FULL OUTER JOIN";
                 toolTipforFullOuterJoin.ToolTipIcon = icon;
-                toolTipforFullOuterJoin.IsBalloon = baloon;
+                toolTipforFullOuterJoin.IsBalloon = balloon;
                 toolTipforFullOuterJoin.AutoPopDelay = delay;
                 toolTipforFullOuterJoin.SetToolTip(this.buttonJoinType6, "Selects row from either table when the conditions are met " +
                     "\nand returns null value when there is no match." + dontShow);
@@ -218,14 +218,14 @@ namespace ValbeNor
                         // Gets the worksheet, add to lsit
                         listOfWorksheet.Add(worksheet);
                         // Get the table objects list from the worksheet
-                        Excel.ListObjects lsitTablesOfWorkcheet = worksheet.ListObjects;
+                        Excel.ListObjects listTablesOfWorksheet = worksheet.ListObjects;
                         // Add the tables list to the tables objects list
-                        listOfListObjects.Add(lsitTablesOfWorkcheet);
+                        listOfListObjects.Add(listTablesOfWorksheet);
                         // Step throught each table
-                        for (int listObjectCounter = 1; listObjectCounter <= lsitTablesOfWorkcheet.Count; listObjectCounter++)
+                        for (int listObjectCounter = 1; listObjectCounter <= listTablesOfWorksheet.Count; listObjectCounter++)
                         { 
                             /// Get a table object from the table objects list
-                            listOfListObject.Add(lsitTablesOfWorkcheet.get_Item(listObjectCounter));
+                            listOfListObject.Add(listTablesOfWorksheet.get_Item(listObjectCounter));
                         } /// End step through each table
                     } /// End worksheet counter
 
