@@ -161,7 +161,7 @@ namespace ValbeNor
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Get filenames from folder v.1.0.5";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormGetFilenamesFromFolder_FormClosing);
-            this.Load += new System.EventHandler(this.FormGetFilenamesInCells_Load);
+            this.Load += new System.EventHandler(this.FormGetFilenamesFromFolder_Load);
             this.groupBoxSpecifyFolder.ResumeLayout(false);
             this.groupBoxSpecifyFolder.PerformLayout();
             this.panelRun.ResumeLayout(false);

@@ -36,7 +36,7 @@ namespace ValbeNor
             InitializeComponent();
         }
 
-        private void FormGetFilenamesInCells_Load(object sender, EventArgs e)
+        private void FormGetFilenamesFromFolder_Load(object sender, EventArgs e)
         {
             if (ValbeNor.Properties.Settings.Default.RememberFolderPath)
             {
@@ -89,15 +89,15 @@ namespace ValbeNor
 
             if (progressValue == 6)
             {
-                FormInfoLicence formInfoLicence1 = new FormInfoLicence();
+                FormInfoLicence formInfoLicence = new FormInfoLicence();
 
                 // filesFileInfo was filled by DoWork before code 6 or 7 is reported, so the count
                 // shown is the current run's count.
                 String message = "You are trying to export " + filesFileInfo.LongLength.ToString() + " files from the selected folder.\n";
 
-                formInfoLicence1.Message = message;
+                formInfoLicence.Message = message;
 
-                formInfoLicence1.ShowDialog();
+                formInfoLicence.ShowDialog();
             }
 
             if (progressValue == 7)
@@ -162,8 +162,8 @@ namespace ValbeNor
             
             if (ValbeNor.Properties.Settings.Default.ShowThisdialogbox)
             {
-                FormGetFilenamesFromFolderSettings formGetFilenamesFromFolderSettings1 = new FormGetFilenamesFromFolderSettings();
-                formGetFilenamesFromFolderSettings1.ShowDialog();
+                FormGetFilenamesFromFolderSettings formGetFilenamesFromFolderSettings = new FormGetFilenamesFromFolderSettings();
+                formGetFilenamesFromFolderSettings.ShowDialog();
             }
 
             // The IsBusy check is a second guard: DisableControls already turns off Run, but this
@@ -231,85 +231,86 @@ namespace ValbeNor
             bool fileLastWriteTime = ValbeNor.Properties.Settings.Default.FileLastWriteTime;
             bool fileIsReadOnly = ValbeNor.Properties.Settings.Default.FileIsReadOnly;
             
-            // j2 counts the selected properties and becomes the column count of the result array;
-            // each cNN starts at -1 and stays -1 when its property is off, otherwise it becomes
-            // the zero-based column index for that property.
-            int j2 = 0;
-            int c01 = -1;
-            int c02 = -1;
-            int c03 = -1;
-            int c04 = -1;
-            int c05 = -1;
-            int c06 = -1;
-            int c07 = -1;
-            int c08 = -1;
-            int c09 = -1;
-            int c10 = -1;
-            int c11 = -1;
+            // columnCount counts the selected properties and becomes the column count of the result
+            // array; each column index starts at -1 and stays -1 when its property is off, otherwise
+            // it becomes the zero-based column index for that property.
+            int columnCount = 0;
+            int columnFullPathFileName = -1;
+            int columnFullPathDirectoryName = -1;
+            int columnParentDirectoryName = -1;
+            int columnFileName = -1;
+            int columnLink = -1;
+            int columnFileExtension = -1;
+            int columnFileSizeInBytes = -1;
+            int columnFileCreationTime = -1;
+            int columnFileLastAccessTime = -1;
+            int columnFileLastWriteTime = -1;
+            int columnFileIsReadOnly = -1;
 
             //validate how many standard properties has to go through
             if (fullPathFileName)
             {
-                j2 = j2 + 1;
-                // Because j2 is incremented before the add, -1 + j2 gives j2 - 1, the next free
-                // zero-based column. Example: with only FullPathFileName, FileName and
-                // FileSizeInBytes selected, c01 = 0, c04 = 1, c07 = 2 and j2 = 3, so the columns
+                columnCount = columnCount + 1;
+                // Because columnCount is incremented before the add, -1 + columnCount gives
+                // columnCount - 1, the next free zero-based column. Example: with only
+                // FullPathFileName, FileName and FileSizeInBytes selected, columnFullPathFileName = 0,
+                // columnFileName = 1, columnFileSizeInBytes = 2 and columnCount = 3, so the columns
                 // stay packed with no gaps.
-                c01 = c01 + j2;
+                columnFullPathFileName = columnFullPathFileName + columnCount;
             }
             if (fullPathDirectoryName)
             {
-                j2 = j2 + 1;
-                c02 = c02 + j2;
+                columnCount = columnCount + 1;
+                columnFullPathDirectoryName = columnFullPathDirectoryName + columnCount;
             }
             if (parentDirectoryName)
             {
-                j2 = j2 + 1;
-                c03 = c03 + j2;
+                columnCount = columnCount + 1;
+                columnParentDirectoryName = columnParentDirectoryName + columnCount;
             }
             if (fileName)
             {
-                j2 = j2 + 1;
-                c04 = c04 + j2;
+                columnCount = columnCount + 1;
+                columnFileName = columnFileName + columnCount;
             }
             if (link)
             {
-                j2 = j2 + 1;
-                c05 = c05 + j2;
+                columnCount = columnCount + 1;
+                columnLink = columnLink + columnCount;
             }
             if (fileExtension)
             {
-                j2 = j2 + 1;
-                c06 = c06 + j2;
+                columnCount = columnCount + 1;
+                columnFileExtension = columnFileExtension + columnCount;
             }
             if (fileSizeInBytes)
             {
-                j2 = j2 + 1;
-                c07 = c07 + j2;
+                columnCount = columnCount + 1;
+                columnFileSizeInBytes = columnFileSizeInBytes + columnCount;
             }
             if (fileCreationTime)
             {
-                j2 = j2 + 1;
-                c08 = c08 + j2;
+                columnCount = columnCount + 1;
+                columnFileCreationTime = columnFileCreationTime + columnCount;
             }
             if (fileLastAccessTime)
             {
-                j2 = j2 + 1;
-                c09 = c09 + j2;
+                columnCount = columnCount + 1;
+                columnFileLastAccessTime = columnFileLastAccessTime + columnCount;
             }
             if (fileLastWriteTime)
             {
-                j2 = j2 + 1;
-                c10 = c10 + j2;
+                columnCount = columnCount + 1;
+                columnFileLastWriteTime = columnFileLastWriteTime + columnCount;
             }
             if (fileIsReadOnly)
             {
-                j2 = j2 + 1;
-                c11 = c11 + j2;
+                columnCount = columnCount + 1;
+                columnFileIsReadOnly = columnFileIsReadOnly + columnCount;
             }
             
             // The order of the if blocks above fixes the left-to-right order of the columns; the
-            // fill loop, the headers and the formats all read the same cNN values, so a property
+            // fill loop, the headers and the formats all read the same column indexes, so a property
             // must keep the same index in every block.
             try
             {
@@ -334,7 +335,7 @@ namespace ValbeNor
                 backgroundWorkerRun.ReportProgress(2);
                 
                 //create columns in order
-                object[,] results = new object[filesFileInfo.LongLength, j2];
+                object[,] results = new object[filesFileInfo.LongLength, columnCount];
                 
                 // Every write into results is guarded by the same flag that assigned its column
                 // index, so a column index of -1 is never used. When the folder has no files, the
@@ -344,52 +345,52 @@ namespace ValbeNor
                     //validate
                     if (fullPathFileName)
                     {
-                        results[i, c01] = filesFileInfo[i].FullName;
+                        results[i, columnFullPathFileName] = filesFileInfo[i].FullName;
                     }
                     if (fullPathDirectoryName)
                     {
-                        results[i, c02] = filesFileInfo[i].DirectoryName;
+                        results[i, columnFullPathDirectoryName] = filesFileInfo[i].DirectoryName;
                     }
                     if (parentDirectoryName)
                     {
-                        results[i, c03] = filesFileInfo[i].Directory.Name;
+                        results[i, columnParentDirectoryName] = filesFileInfo[i].Directory.Name;
                     }
                     if (fileName)
                     {
-                        results[i, c04] = filesFileInfo[i].Name;
+                        results[i, columnFileName] = filesFileInfo[i].Name;
                     }
                     if (link)
                     {
                         // The cell holds a HYPERLINK formula that shows "..." and points to the
                         // full path. The path is placed between double quotes as it stands.
-                        results[i, c05] = "=HYPERLINK"+@"(""" + filesFileInfo[i].FullName + @""",""..."")";
+                        results[i, columnLink] = "=HYPERLINK"+@"(""" + filesFileInfo[i].FullName + @""",""..."")";
                     }
                     if (fileExtension)
                     {
-                        results[i, c06] = filesFileInfo[i].Extension;
+                        results[i, columnFileExtension] = filesFileInfo[i].Extension;
                     }
                     if (fileSizeInBytes)
                     {
                         // The size goes in as a long and the time columns as DateTime values, so
                         // Excel stores them as numbers and dates and the column number formats
                         // apply to them.
-                        results[i, c07] = filesFileInfo[i].Length;
+                        results[i, columnFileSizeInBytes] = filesFileInfo[i].Length;
                     }
                     if (fileCreationTime)
                     {
-                        results[i, c08] = filesFileInfo[i].CreationTime;
+                        results[i, columnFileCreationTime] = filesFileInfo[i].CreationTime;
                     }
                     if (fileLastAccessTime)
                     {
-                        results[i, c09] = filesFileInfo[i].LastAccessTime;
+                        results[i, columnFileLastAccessTime] = filesFileInfo[i].LastAccessTime;
                     }
                     if (fileLastWriteTime)
                     {
-                        results[i, c10] = filesFileInfo[i].LastWriteTime;
+                        results[i, columnFileLastWriteTime] = filesFileInfo[i].LastWriteTime;
                     }
                     if (fileIsReadOnly)
                     {
-                        results[i, c11] = filesFileInfo[i].IsReadOnly;
+                        results[i, columnFileIsReadOnly] = filesFileInfo[i].IsReadOnly;
                     }
                 }
 
@@ -424,57 +425,57 @@ namespace ValbeNor
                         //Name columns
                         if (fullPathFileName)
                         {
-                            rngFullPathFileName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c01 + 1];
+                            rngFullPathFileName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFullPathFileName + 1];
                             rngFullPathFileName.Value = "FullPathFileName";
                         }
                         if (fullPathDirectoryName)
                         {
-                            rngFullPathDirectoryName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c02 + 1];
+                            rngFullPathDirectoryName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFullPathDirectoryName + 1];
                             rngFullPathDirectoryName.Value = "FullPathDirectoryName";
                         }
                         if (parentDirectoryName)
                         {
-                            rngParentDirectoryName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c03 + 1];
+                            rngParentDirectoryName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnParentDirectoryName + 1];
                             rngParentDirectoryName.Value = "ParentDirectoryName";
                         }
                         if (fileName)
                         {
-                            rngFileName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c04 + 1];
+                            rngFileName = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFileName + 1];
                             rngFileName.Value = "FileName";
                         }
                         if (link)
                         {
-                            rngLink = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c05 + 1];
+                            rngLink = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnLink + 1];
                             rngLink.Value = "Link";
                         }
                         if (fileExtension)
                         {
-                            rngFileExtension = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c06 + 1];
+                            rngFileExtension = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFileExtension + 1];
                             rngFileExtension.Value = "FileExtension";
                         }
                         if (fileSizeInBytes)
                         {
-                            rngFileSizeInBytes = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c07 + 1];
+                            rngFileSizeInBytes = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFileSizeInBytes + 1];
                             rngFileSizeInBytes.Value = "FileSizeInBytes";
                         }
                         if (fileCreationTime)
                         {
-                            rngFileCreationTime = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c08 + 1];
+                            rngFileCreationTime = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFileCreationTime + 1];
                             rngFileCreationTime.Value = "FileCreationTime";
                         }
                         if (fileLastAccessTime)
                         {
-                            rngFileLastAccessTime = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c09 + 1];
+                            rngFileLastAccessTime = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFileLastAccessTime + 1];
                             rngFileLastAccessTime.Value = "FileLastAccessTime";
                         }
                         if (fileLastWriteTime)
                         {
-                            rngFileLastWriteTime = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c10 + 1];
+                            rngFileLastWriteTime = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFileLastWriteTime + 1];
                             rngFileLastWriteTime.Value = "FileLastWriteTime";
                         }
                         if (fileIsReadOnly)
                         {
-                            rngFileIsReadOnly = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, c11 + 1];
+                            rngFileIsReadOnly = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.Cells[1, columnFileIsReadOnly + 1];
                             rngFileIsReadOnly.Value = "FileIsReadOnly";
                         }
 
@@ -552,7 +553,7 @@ namespace ValbeNor
                             rngFullFormula.Value = results;
                         }
 
-                        rngUsedRows = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.get_Range(sheetWorksheet.Cells[1, 1], sheetWorksheet.Cells[1, j2]);
+                        rngUsedRows = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.get_Range(sheetWorksheet.Cells[1, 1], sheetWorksheet.Cells[1, columnCount]);
                         // Only the header row gets the text format here. This runs after the data
                         // write, so the data cells keep the column formats.
                         rngUsedRows.NumberFormat = "@";
