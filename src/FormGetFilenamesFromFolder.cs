@@ -408,7 +408,7 @@ namespace ValbeNor
                         // The sheet is added to the active workbook. A new workbook is created
                         // only when none is open, and only in that case is the Workbooks
                         // collection held and released.
-                        wbWorkbook = (Microsoft.Office.Interop.Excel.Workbook)excelApplication.ActiveWorkbook;
+                        wbWorkbook = excelApplication.ActiveWorkbook;
                         if (wbWorkbook == null)
                         {
                             wbsWorkbooks = excelApplication.Workbooks;
@@ -549,11 +549,11 @@ namespace ValbeNor
                         // header row.
                         if (results.GetLongLength(0) > 0)
                         {
-                            rngFullFormula = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.get_Range(sheetWorksheet.Cells[2, 1], sheetWorksheet.Cells[results.GetLongLength(0) + 1, results.GetLongLength(1)]);
+                            rngFullFormula = sheetWorksheet.get_Range(sheetWorksheet.Cells[2, 1], sheetWorksheet.Cells[results.GetLongLength(0) + 1, results.GetLongLength(1)]);
                             rngFullFormula.Value = results;
                         }
 
-                        rngUsedRows = (Microsoft.Office.Interop.Excel.Range)sheetWorksheet.get_Range(sheetWorksheet.Cells[1, 1], sheetWorksheet.Cells[1, columnCount]);
+                        rngUsedRows = sheetWorksheet.get_Range(sheetWorksheet.Cells[1, 1], sheetWorksheet.Cells[1, columnCount]);
                         // Only the header row gets the text format here. This runs after the data
                         // write, so the data cells keep the column formats.
                         rngUsedRows.NumberFormat = "@";

@@ -272,7 +272,7 @@ namespace ValbeNor
                     firstCell = resultWorkSheet.Cells[1, 1] as Range;
                     lastCell = resultWorkSheet.Cells[dataOutput.GetLength(0), dataOutput.GetLength(1)] as Range;
 
-                    rangeExport = (Range)resultWorkSheet.get_Range(firstCell, lastCell);
+                    rangeExport = resultWorkSheet.get_Range(firstCell, lastCell);
 
                     Range rangeColumn = null;
                     // Each result column is matched back to its output-column node by comparing

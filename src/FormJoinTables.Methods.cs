@@ -488,14 +488,14 @@ namespace ValbeNor
 
             if (comboBoxLeftTable.SelectedIndex != -1)
             {
-                Range headerRange = listObjectLeftTable.HeaderRowRange as Range;
+                Range headerRange = listObjectLeftTable.HeaderRowRange;
 
                 treeViewLeftTableOutputColumns.Nodes.Clear();
                 for (Int32 iCol = 1; iCol <= headerRange.Count; iCol++)
                 {
                     // Each header cell is fetched as its own Range and released at the end of the
                     // iteration, so no per-cell COM reference is kept.
-                    Range rangeItemsHeader = headerRange[Type.Missing, (object)iCol] as Range;
+                    Range rangeItemsHeader = headerRange[Type.Missing, iCol] as Range;
 
                     TreeNode treeNodeColumn = new TreeNode();
                     treeNodeColumn.Text = rangeItemsHeader.get_Value(Type.Missing).ToString();
@@ -585,12 +585,12 @@ namespace ValbeNor
 
             if (comboBoxRightTable.SelectedIndex != -1)
             {
-                Range headerRange = listObjectRightTable.HeaderRowRange as Range;
+                Range headerRange = listObjectRightTable.HeaderRowRange;
 
                 treeViewRightTableOutputColumns.Nodes.Clear();
                 for (Int32 iCol = 1; iCol <= headerRange.Count; iCol++)
                 {
-                    Range rangeItemsHeader = headerRange[Type.Missing, (object)iCol] as Range;
+                    Range rangeItemsHeader = headerRange[Type.Missing, iCol] as Range;
 
                     TreeNode treeNodeColumn = new TreeNode();
                     treeNodeColumn.Text = rangeItemsHeader.get_Value(Type.Missing).ToString();

@@ -206,7 +206,7 @@ namespace ValbeNor
                         this.Close(); // Close current form
                         return;
                     }
-                    activeWorkbook = (Excel._Workbook)(excelApplication.ActiveWorkbook);
+                    activeWorkbook = excelApplication.ActiveWorkbook;
                     sheets = activeWorkbook.Sheets;
 
                     // Excel collections are 1-based, so the counter runs from 1 to Count
